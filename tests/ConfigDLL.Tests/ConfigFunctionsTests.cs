@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using ConfigDLL;
 using Xunit;
 
 namespace ConfigDLL.Tests

@@ -43,11 +43,16 @@ namespace ConfigDLL
         {
             // FileMode.Open throws FileNotFoundException when the file is missing.
             FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
-            BinaryFormatter bin = new BinaryFormatter();
-            bin.Binder = new RestrictedBinder();
-            object obj = bin.Deserialize(stream);
-            stream.Close();
-            return obj;
+            try
+            {
+                BinaryFormatter bin = new BinaryFormatter();
+                bin.Binder = new RestrictedBinder();
+                return bin.Deserialize(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
         }
 
         /// <summary>
@@ -59,9 +64,15 @@ namespace ConfigDLL
         {
             // FileMode.Create truncates an existing file before writing.
             FileStream stream = new FileStream(path, FileMode.Create, FileAccess.Write);
-            BinaryFormatter bin = new BinaryFormatter();
-            bin.Serialize(stream, obj);
-            stream.Close();
+            try
+            {
+                BinaryFormatter bin = new BinaryFormatter();
+                bin.Serialize(stream, obj);
+            }
+            finally
+            {
+                stream.Close();
+            }
         }
     }
 }

@@ -54,6 +54,8 @@ namespace ConfigDLL.Tests
 
             var e = Assert.Throws<SerializationException>(() => BinaryStream.LoadFromBinaryFile(path));
             Assert.StartsWith("Type not allowed: ", e.Message);
+            // The failed load must have closed the file, so it can be opened unshared.
+            new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
             File.Delete(path);
         }
     }

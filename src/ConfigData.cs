@@ -115,12 +115,12 @@ namespace ConfigDLL
         /// <summary>
         /// キャンセルキー
         /// </summary>
-        public int PAD_CANCEL = 64;
+        public int PAD_CANCEL = DxLibDLL.DX.PAD_INPUT_C;
 
         /// <summary>
         /// 低速移動キー1
         /// </summary>
-        public int PAD_SLOW = 2048;
+        public int PAD_SLOW = DxLibDLL.DX.PAD_INPUT_R;
 
         #endregion
 

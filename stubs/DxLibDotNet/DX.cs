@@ -22,5 +22,7 @@ namespace DxLibDLL
         public const int PAD_INPUT_RIGHT = 4;
         public const int PAD_INPUT_UP = 8;
         public const int PAD_INPUT_A = 16;
+        public const int PAD_INPUT_C = 64;
+        public const int PAD_INPUT_R = 2048;
     }
 }

@@ -303,9 +303,9 @@ namespace ConfigDLL
                 // binder allowed.
                 data = (ConfigData)BinaryStream.LoadFromBinaryFile(filename);
             }
-            catch (Exception e_1)
+            catch (Exception e)
             {
-                throw e_1;
+                throw e;
             }
 
             return data;
